@@ -7,10 +7,9 @@ public class Dice
 {
 	static List<GameObject> thrown = new List<GameObject>();
 
-	public static void Roll(Material material, Vector3 position)
+	public static void Roll(Material material)
 	{
 		GameObject die = new GameObject("3D - Dice");
-		die.transform.position = position;
 		die.AddComponent<Renderer>().material = material;
 		thrown.Add(die);
 	}
