@@ -113,8 +113,7 @@ public class GameAdmob : MonoBehaviour
      */
 	private void Message(string str)
 	{
-		string myString = str;
-		switch(myString)
+		switch(str)
 		{
 		case "quitgame":
 			Application.Quit();
