@@ -72,7 +72,6 @@ public class CPU : MonoBehaviour
     void SelectPiece()
     {
         int[] scores = new int[4];
-        int sc;
         int topScore = 0;
         int topIndex = 0;
 
@@ -90,10 +89,9 @@ public class CPU : MonoBehaviour
 
                     for (int i = 0; i < 4; i++)
                     {
-                        sc = scores[i];
-                        if (sc > topScore)
+                        if (scores[i] > topScore)
                         {
-                            topScore = sc;
+                            topScore = scores[i];
                             topIndex = i;
                         }
 
@@ -115,10 +113,9 @@ public class CPU : MonoBehaviour
 
                     for (int i = 0; i < 4; i++)
                     {
-                        sc = scores[i];
-                        if (sc > topScore)
+                        if (scores[i] > topScore)
                         {
-                            topScore = sc;
+                            topScore = scores[i];
                             topIndex = i;
                         }
 
@@ -141,10 +138,9 @@ public class CPU : MonoBehaviour
 
                     for (int i = 0; i < 4; i++)
                     {
-                        sc = scores[i];
-                        if (sc > topScore)
+                        if (scores[i] > topScore)
                         {
-                            topScore = sc;
+                            topScore = scores[i];
                             topIndex = i;
                         }
 
@@ -167,10 +163,9 @@ public class CPU : MonoBehaviour
 
                     for (int i = 0; i < 4; i++)
                     {
-                        sc = scores[i];
-                        if (sc > topScore)
+                        if (scores[i] > topScore)
                         {
-                            topScore = sc;
+                            topScore = scores[i];
                             topIndex = i;
                         }
 
@@ -185,21 +180,15 @@ public class CPU : MonoBehaviour
         }
     }
 
-    int GetPieceScore(GameObject a)
+    int GetPieceScore(GameObject piece)
     {
 
         int score;
         piece1 pScript;
         int pMod;
-        int cField;
-
-        bool canMove;
-        bool eatCheck;
-        int rd;
-        bool isH;
 
 
-        pScript = a.GetComponent<piece1>();
+        pScript = piece.GetComponent<piece1>();
 
         pMod = pScript.pMode;
         score = 0;
@@ -210,8 +199,7 @@ public class CPU : MonoBehaviour
 
         if (pMod == 0 && game.diceNo == 6)
         {
-            cField = pScript.sField;
-            if (game.f[cField] != game.turn)
+            if (game.f[pScript.sField] != game.turn)
             {
                 score = score + newPiece;
             }
@@ -227,22 +215,18 @@ public class CPU : MonoBehaviour
 
         if (pMod == 1)
         {
-            canMove = pScript.CanCPUMove();
-            if (canMove)
+            if (pScript.CanCPUMove())
             {
                 score = score + 100;
-                eatCheck = pScript.CanCPUEat();
-                if (eatCheck)
+                if (pScript.CanCPUEat())
                 {
                     score = score + canEat;
                 }
-                isH = pScript.IsCPUHouse();
-                if (isH)
+                if (pScript.IsCPUHouse())
                 {
                     score = score + inHouse;
                 }
-                rd = pScript.road;
-                score = score + (rd * roadValue);
+                score = score + (pScript.road * roadValue);
 
             }
             else
