@@ -43,14 +43,14 @@ public class AudioManager : MonoBehaviour
 		Application.LoadLevel("Setup");
 	}
 	
-	public void PlayBG(int m_PlayIndex) {
+	public void PlayBG(int playIndex) {
 		if(m_AudioMgr.isPlaying)
 		{
-			if (m_PlayIndex != m_PlayIndexRecord) {
+			if (playIndex != m_PlayIndexRecord) {
 				m_AudioMgr.Stop ();
-				m_AudioMgr.clip = m_PlayClip [m_PlayIndex];
+				m_AudioMgr.clip = m_PlayClip [playIndex];
 				m_AudioMgr.Play ();
-				m_PlayIndexRecord = m_PlayIndex;
+				m_PlayIndexRecord = playIndex;
 				// Write the int 'BGM' to disk
 				PlayerPrefs.SetInt ("BGM", m_PlayIndexRecord);
 			}
@@ -58,9 +58,9 @@ public class AudioManager : MonoBehaviour
 		}
 		else
 		{
-			m_AudioMgr.clip = m_PlayClip[m_PlayIndex];
+			m_AudioMgr.clip = m_PlayClip[playIndex];
 			m_AudioMgr.Play ();
-			m_PlayIndexRecord = m_PlayIndex;
+			m_PlayIndexRecord = playIndex;
 			// Write the int 'BGM' to disk
 			PlayerPrefs.SetInt ("BGM", m_PlayIndexRecord);
 		}
